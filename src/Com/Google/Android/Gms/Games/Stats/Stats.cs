@@ -1,0 +1,19 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface Stats {
+
+        /// <summary>
+        /// The stats arrive later through the returned PendingResult, not directly.
+        /// </summary>
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient googleApiClient, bool forceReload);
+        
+    }
+
+    public interface Stats_LoadPlayerStatsResult : Result {
+
+        PlayerStats getPlayerStats();
+
+    }
+}

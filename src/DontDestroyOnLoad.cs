@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps this object across scene loads.
+/// </summary>
+public class DontDestroyOnLoad : MonoBehaviour
+{
+	// Use this for initialization
+	void Awake ()
+    {
+        DontDestroyOnLoad(this.gameObject);
+
+        // The count includes this new copy, so destruction starts only once more than two exist.
+        if (FindObjectsOfType<DontDestroyOnLoad>().Length > 2)
+        {
+            Debug.Log("More than 1");
+
+            Destroy(gameObject);
+        }
+
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+		
+	}
+}

@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    public enum PurchaseResolutionType
+    {
+        /// <summary>
+        /// Failure is 0, so an unset value reads as Failure.
+        /// </summary>
+        Failure = 0,
+        Success = 1,
+        Cancelled = 2,
+        InvalidProduct = 3
+    }
+}
