@@ -18,7 +18,7 @@ public class ActiveThisInScene : MonoBehaviour
         }
         else
         {
-            GameObject.Find("Check Links").GetComponent<CheckLink>().SendMessage("CheckNow");
+            GameObject.Find("Check Links").GetComponent<GetLink>().SendMessage("CheckNow");
         }
     }
     void Update()

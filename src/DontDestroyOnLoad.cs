@@ -10,8 +10,8 @@ public class DontDestroyOnLoad : MonoBehaviour
     {
         DontDestroyOnLoad(this.gameObject);
 
-        // The count includes this new copy, so destruction starts only once more than two exist.
-        if (FindObjectsOfType<DontDestroyOnLoad>().Length > 2)
+        // The count includes this new copy, so a copy that finds another already kept is destroyed.
+        if (FindObjectsOfType<DontDestroyOnLoad>().Length > 1)
         {
             Debug.Log("More than 1");
 

@@ -50,6 +50,13 @@ public class GetLink : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Checks the links again, as Awake does.
+	/// </summary>
+	void CheckNow () {
+		Awake ();
+	}
+
 	IEnumerator GetUrl(string url)
 	{
 		www = new WWW(url);

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// Each id must match an entry in the inspector list to play.
-/// </summary>
-public enum SoundName { cat, pop, scooby_uh, right, xylopop, bloublou, snore, logo, fanfare, error, Music, ClickSound }
 [System.Serializable]
 public class SoundClass
 {

@@ -34,9 +34,8 @@ public class UI_Button_WatchVideoHandler : MonoBehaviour {
     public bool hasVideoWatched()
     {
         Debug.Log("hasVideoWatched : " + PlayerPrefs.GetInt(gameObject.name));
-        // The watched flag is read under the first child's name, so this object needs at least one
-        // child.
-        if (PlayerPrefs.GetInt(gameObject.transform.GetChild(0).transform.gameObject.name) == 1)
+        // The watched flag is read under this button's name, where VideoWatched writes it.
+        if (PlayerPrefs.GetInt(gameObject.name) == 1)
         {
             return true;
         }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Locks a tk2dButton until a rewarded video is watched, unless "RemoveAds" is set; the unlock is
