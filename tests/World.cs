@@ -49,6 +49,23 @@ public abstract class World
         return Make(name, x, y, parent).AddComponent<T>();
     }
 
+    // Registers a scene and loads it: built at the end of this frame, started in the next.
+    protected static void Load(int index, string name, System.Action build = null)
+    {
+        Engine.AddScene(index, name, build ?? (() => { }));
+        UnityEngine.SceneManagement.SceneManager.LoadScene(index);
+        Engine.Step(0.1f);
+    }
+
+    // A contact the host delivers, then a frame.
+    protected static void Hit(GameObject target, string other, string message = "OnCollisionEnter2D")
+    {
+        GameObject with = new GameObject(other);
+        target.SendMessage(message, message == "OnCollisionEnter" ? (object)new Collision(with) : new Collision2D(with));
+        Object.Destroy(with);
+        Engine.Step(0.1f);
+    }
+
     protected static void Run(float seconds)
     {
         for (int i = 0; i < System.Math.Round(seconds / 0.1f); i++)
