@@ -52,11 +52,7 @@ static class Program
         particle.AddComponent<CompletionParticle>();
         GameObject menu = Make("Menu", 0, 0);
         menu.AddComponent<MainMenuButtons>();
-        GameObject play = Make("Play", 0, -2);
-        play.AddComponent<BoxCollider>();
-        tk2dButton button = play.AddComponent<tk2dButton>();
-        button.targetObject = menu;
-        button.messageName = "Play";
+        GameObject play = Button("Play", 0, -2, menu, "Play");
         GameObject sound = Make("Sound", 3, -2);
         sound.AddComponent<SpriteRenderer>();
         sound.AddComponent<GenericSoundOnOff>().OnOffSprites = new[] { new Sprite("sound-on"), new Sprite("sound-off") };
@@ -99,11 +95,8 @@ static class Program
         Make("bubble-wash", 0, 0, face, false).AddComponent<SpriteRenderer>().enabled = false;
         GameObject sceneEnded = Make("SceneEnded", 0, 0);
         sceneEnded.AddComponent<SceneEnded_Asf>();
-        GameObject next = Make("Next Button", 4, 3, null, false);
-        next.AddComponent<BoxCollider>();
-        tk2dButton button = next.AddComponent<tk2dButton>();
-        button.targetObject = sceneEnded;
-        button.messageName = "SceneEnd";
+        GameObject next = Button("Next Button", 4, 3, sceneEnded, "SceneEnd");
+        next.SetActive(false);
         GameObject sponge = Make("sponge", 3, -2);
         sponge.AddComponent<BoxCollider2D>();
         sponge.AddComponent<AudioSource>();
@@ -126,6 +119,17 @@ static class Program
     static string State(string item)
     {
         return GameObject.Find(item).GetComponent<BoxCollider2D>().enabled ? "open" : "locked";
+    }
+
+    // A 2D Toolkit button: pressed, it sends the message to the target.
+    static GameObject Button(string name, float x, float y, GameObject target, string message)
+    {
+        GameObject go = Make(name, x, y);
+        go.AddComponent<BoxCollider>();
+        tk2dButton button = go.AddComponent<tk2dButton>();
+        button.targetObject = target;
+        button.messageName = message;
+        return go;
     }
 
     static GameObject Make(string name, float x, float y, GameObject parent = null, bool active = true)
