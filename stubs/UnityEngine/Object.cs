@@ -174,10 +174,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public bool activeSelf { get; private set; }
 
         public bool activeInHierarchy
@@ -271,7 +267,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         public void SetParent(Transform newParent)
