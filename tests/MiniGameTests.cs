@@ -47,6 +47,10 @@ public class TapGameTests : World
         Assert.False(game.activeSelf);
         Assert.Equal(medal == 0, taps.GameOverObject.activeSelf);
         Assert.Equal(medal != 0, taps.SceneEnded.activeSelf);
+        Load(2, "Selection");
+        int logged = Debug.messages.Count;
+        Run(2);
+        Assert.Equal(logged, Debug.messages.Count);
         if (medal == 0)
             return;
         Assert.Equal(medal, PlayerPrefs.GetInt("MedalRewarded"));

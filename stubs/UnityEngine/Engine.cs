@@ -445,7 +445,7 @@ namespace UnityEngine
             foreach (Component component in go.components)
                 component.destroyed = true;
             coroutines.RemoveAll(c => ReferenceEquals(c.owner.gameObject, go));
-            invokes.RemoveAll(i => i.target != null && ReferenceEquals(i.target.gameObject, go));
+            invokes.RemoveAll(i => !ReferenceEquals(i.target, null) && ReferenceEquals(i.target.gameObject, go));
             foreach (Transform child in go.transform.children)
                 MarkDestroyed(child.gameObject);
         }
