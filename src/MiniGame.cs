@@ -78,8 +78,8 @@ public class MiniGame : MonoBehaviour
 	
 	void CheckVid()
 	{
-		// A stored 0 under the scene's name means the replay is not yet unlocked.
-		if(PlayerPrefs.GetInt("" + DProjectManager.loadSceneName) == 0 && DProjectManager.loadSceneName == "GymnasticPractice")
+		// A stored 0 under the scene's name with "Completed" means the replay is not yet unlocked.
+		if(PlayerPrefs.GetInt(DProjectManager.loadSceneName + "Completed") == 0 && DProjectManager.loadSceneName == "GymnasticPractice")
 		{
 			replayText.SetActive(false);
 			replayTextTimes.SetActive(true);
@@ -93,7 +93,7 @@ public class MiniGame : MonoBehaviour
 			GameObject.Find( "" + replayTextCount).GetComponent<UnityEngine.UI.Image>().enabled = true;
 			}
 		}
-		if(PlayerPrefs.GetInt("" + DProjectManager.loadSceneName) == 0 && DProjectManager.loadSceneName == "MedalScene")
+		if(PlayerPrefs.GetInt(DProjectManager.loadSceneName + "Completed") == 0 && DProjectManager.loadSceneName == "MedalScene")
 		{
 			replayText.SetActive(false);
 			replayTextTimes.SetActive(true);
@@ -136,11 +136,11 @@ public class MiniGame : MonoBehaviour
 		}
 		else
 		{
-		// The third video (count 1) stores the unlock under the scene's name.
+		// The third video (count 1) stores the unlock under the scene's name with "Completed".
 		if(replayTextCount == 1)
 		{
 		replayTextCount--;
-		PlayerPrefs.SetInt("" + DProjectManager.loadSceneName, 1);
+		PlayerPrefs.SetInt(DProjectManager.loadSceneName + "Completed", 1);
 		}
 		// Also reached at -1 or 0, which reloads without unlocking.
 		Application.LoadLevel(DProjectManager.loadSceneName);

@@ -57,13 +57,13 @@ public class SceneLoader{
 
 	public static void SceneCompletedUpdateSelectionScene()
 	{
-		// Each scene counts once: its name becomes a key set to 1, so repeat completions leave
-		// NumberOfUnlockScenes unchanged.
-		if(PlayerPrefs.GetInt(Application.loadedLevelName)!=1)
+		// Each scene counts once: its name with "Completed" becomes a key set to 1 (the name alone
+		// is its lock's key), so repeat completions leave NumberOfUnlockScenes unchanged.
+		if(PlayerPrefs.GetInt(Application.loadedLevelName + "Completed")!=1)
 		{
 			PlayerPrefs.SetInt("NumberOfUnlockScenes",PlayerPrefs.GetInt("NumberOfUnlockScenes")+1);
 
-			PlayerPrefs.SetInt(Application.loadedLevelName,1);
+			PlayerPrefs.SetInt(Application.loadedLevelName + "Completed",1);
 		}
 	}
 

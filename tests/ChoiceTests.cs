@@ -46,7 +46,7 @@ public class ChoiceTests : World
         selection.SendMessage("Place");
         Assert.Equal(3, listener.heard.Count);
         Assert.False(selection.DialogBox.activeSelf);
-        Assert.Equal(1, PlayerPrefs.GetInt("MakeUp"));
+        Assert.Equal(1, PlayerPrefs.GetInt("MakeUpCompleted"));
     }
 
     [Fact]
@@ -120,7 +120,7 @@ public class SceneEndTests : World
         Load(4, "BodySpa");
         completion.SendMessage("Wait");
         Assert.True(completion.treatmentCompleted.activeSelf);
-        Assert.Equal(1, PlayerPrefs.GetInt("BodySpa"));
+        Assert.Equal(1, PlayerPrefs.GetInt("BodySpaCompleted"));
         Run(0.5f);
         Assert.True(ProjectManager.isFromGamePlay);
         Run(2.9f);

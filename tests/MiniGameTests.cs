@@ -104,9 +104,9 @@ public class MiniGateTests : World
         Assert.Null(GameObject.Find("3"));
         Assert.True(GameObject.Find("2").GetComponent<Image>().enabled);
         gate.WatchVideoCaller();
-        Assert.Equal(0, PlayerPrefs.GetInt("GymnasticPractice"));
+        Assert.Equal(0, PlayerPrefs.GetInt("GymnasticPracticeCompleted"));
         gate.WatchVideoCaller();
-        Assert.Equal(1, PlayerPrefs.GetInt("GymnasticPractice"));
+        Assert.Equal(1, PlayerPrefs.GetInt("GymnasticPracticeCompleted"));
         Engine.Step(0.1f);
         Assert.Equal("GymnasticPractice", Application.loadedLevelName);
     }

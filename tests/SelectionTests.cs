@@ -172,11 +172,17 @@ public class SceneSelectionTests : World
     [Fact]
     public void ACompletedSceneIsCountedOnce()
     {
-        Load(4, "BodySpa");
+        Load(3, "FaceSpa");
+        Engine.AddScene(4, "BodySpa", () => { });
+        SceneLoader.LoadScene("BodySpa");
+        Engine.Step(0.1f);
         SceneLoader.SceneCompletedUpdateSelectionScene();
         SceneLoader.SceneCompletedUpdateSelectionScene();
         Assert.Equal(1, PlayerPrefs.GetInt("NumberOfUnlockScenes"));
-        Assert.Equal(1, PlayerPrefs.GetInt("BodySpa"));
+        Assert.Equal(1, PlayerPrefs.GetInt("BodySpaCompleted"));
+        Load(2, "Selection", () => Item("BodySpa", LockID.BodySpa));
+        Engine.Step(0.1f);
+        Assert.True(Open("BodySpa"));
     }
 
     [Fact]
