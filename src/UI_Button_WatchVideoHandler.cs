@@ -34,8 +34,9 @@ public class UI_Button_WatchVideoHandler : MonoBehaviour {
     public bool hasVideoWatched()
     {
         Debug.Log("hasVideoWatched : " + PlayerPrefs.GetInt(gameObject.name));
-        // The watched flag is read under this button's name, where VideoWatched writes it.
-        if (PlayerPrefs.GetInt(gameObject.name) == 1)
+        // Watched when the flag is stored under this button's name (its own VideoWatched) or under
+        // its first child's name (the overlay's WatchVideoCaller.VideoWatched), so it needs a child.
+        if (PlayerPrefs.GetInt(gameObject.name) == 1 || PlayerPrefs.GetInt(gameObject.transform.GetChild(0).transform.gameObject.name) == 1)
         {
             return true;
         }

@@ -103,10 +103,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     }
 }
 
-// An ad ends in the frame after it starts, watched through; adFinished says so.
+// An ad ends in the frame after it starts; adFinished says whether it was watched through (watched,
+// true by default).
 public static class Vungle
 {
     public static bool hasAds = true;
+    public static bool watched = true;
     public static event Action<bool> adFinished;
 
     public static bool isAdvertAvailable()
@@ -119,6 +121,6 @@ public static class Vungle
         if (!hasAds)
             return;
         Debug.Log("Vungle: " + (incentivized ? "rewarded " : "") + "ad shown");
-        Engine.Later(() => { if (adFinished != null) adFinished(true); });
+        Engine.Later(() => { if (adFinished != null) adFinished(watched); });
     }
 }

@@ -35,6 +35,7 @@ public class RewardedVideoTests : World
         Handler();
         GameObject dress = Button("dress", 0, listener.gameObject, "Down").gameObject;
         dress.AddComponent<WatchVideoHandler>();
+        dress.AddComponent<iTweenScaleHelper>().enabled = false;
         GameObject icon = Button("video icon", 3, null, "ShowDialgoueBox", dress).gameObject;
         icon.GetComponent<tk2dButton>().targetObject = icon;
         icon.AddComponent<VideoButtonClicked>();
@@ -49,6 +50,7 @@ public class RewardedVideoTests : World
         GameObject dress = LockedDress(listener);
         Click(0, 0);
         Assert.Empty(listener.heard);
+        Assert.Equal(1, dress.transform.localScale.x);
         Click(3, 0);
         Assert.True(box.activeSelf);
         Assert.Equal(20, Camera.main.transform.position.x);
@@ -60,6 +62,7 @@ public class RewardedVideoTests : World
         Assert.Null(GameObject.Find("video icon"));
         Click(0, 0);
         Assert.Equal(new[] { "Down" }, listener.heard);
+        Assert.True(dress.transform.localScale.x > 1);
 
         Engine.Reset();
         listener = Make<Listener>("listener");
@@ -105,23 +108,44 @@ public class RewardedVideoTests : World
     }
 
     [Fact]
+    public void ASkippedUnityAdOrAnUnwatchedVungleAdUnlocksNothing()
+    {
+        Handler();
+        WatchVideoCaller overlay = Make<WatchVideoCaller>("hat video", parent: Make<UnityEngine.UI.Button>("hat").gameObject);
+        Engine.Step(0.1f);
+        Advertisement.result = ShowResult.Skipped;
+        overlay.WatchVideoCallerHelper();
+        Advertisement.hasAds = false;
+        Vungle.watched = false;
+        overlay.WatchVideoCallerHelper();
+        Run(0.2f);
+        Assert.True(Logged("Unity Ads: rewardedVideo shown") && Logged("Vungle: rewarded ad shown"));
+        Assert.Equal(0, PlayerPrefs.GetInt("hat video"));
+        Assert.False(InitializeVungle.rewardedAd);
+    }
+
+    [Fact]
     public void AUiButtonUnlockedByAVideoIsStillUnlockedAtTheNextStart()
     {
-        for (int start = 0; start < 2; start++)
+        // Unlocked through the button itself, then through its overlay.
+        for (int start = 0; start < 4; start++)
         {
             Engine.Reset();
             Handler();
-            GameObject button = Make("shoes", active: false);
+            GameObject button = Make(start < 2 ? "shoes" : "hat", active: false);
             button.AddComponent<UnityEngine.UI.Button>();
-            Make("video lock", parent: button);
+            WatchVideoCaller overlay = Make<WatchVideoCaller>(button.name + " video lock", parent: button);
             UI_Button_WatchVideoHandler handler = button.AddComponent<UI_Button_WatchVideoHandler>();
             button.SetActive(true);
             Engine.Step(0.1f);
-            Assert.Equal(start == 1, button.GetComponent<UnityEngine.UI.Button>().enabled);
-            handler.WatchVideoCaller();
+            Assert.Equal(start % 2 == 1, button.GetComponent<UnityEngine.UI.Button>().enabled);
+            if (start == 0)
+                handler.WatchVideoCaller();
+            if (start == 2)
+                overlay.WatchVideoCallerHelper();
             Engine.Step(0.1f);
             Assert.True(button.GetComponent<UnityEngine.UI.Button>().enabled);
-            Assert.Null(GameObject.Find("video lock"));
+            Assert.True(overlay == null);
         }
     }
 }

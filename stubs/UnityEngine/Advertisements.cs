@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): not the ad service. It shows nothing: it logs
-// every ad it shows and reports it watched to the end. hasAds says whether it has an ad to give.
+// every ad it shows and reports what the viewer did: result, Finished (watched to the end) by default.
+// hasAds says whether it has an ad to give.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -14,6 +15,7 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static bool hasAds = true;
+        public static ShowResult result = ShowResult.Finished;
 
         public static bool IsReady()
         {
@@ -36,7 +38,7 @@ namespace UnityEngine.Advertisements
                 return;
             Debug.Log("Unity Ads: " + placementId + " shown");
             if (options != null && options.resultCallback != null)
-                options.resultCallback(ShowResult.Finished);
+                options.resultCallback(result);
         }
     }
 }

@@ -257,6 +257,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Quaternion rotation = Quaternion.identity;
+        public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Vector3 position
         {
