@@ -12,14 +12,14 @@ public class CucumberScript_f : MonoBehaviour {
 	public GameObject CurrentPacket;
 	public GameObject SceneEnded;
 	/// <summary>
-	/// Static, so the slice counter is shared by every instance and survives reloading the scene;
-	/// it is never reset here.
+	/// Static, so the slice counter is shared by every instance; Start resets it, so a scene loaded
+	/// again begins with the first slice.
 	/// </summary>
 	private static int i=0;
 
 	void Start () 
     {
-
+		i = 0;
 	}
    
     void OnCollisionEnter2D(Collision2D col) 

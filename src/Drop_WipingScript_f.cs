@@ -19,7 +19,8 @@ public class Drop_WipingScript_f : MonoBehaviour {
   
 	public float alphaIncreaseBy = 0.2f; 
 	/// <summary>
-	/// Static fields are shared by all drops and across scene reloads.
+	/// Static fields are shared by all drops; Start resets the wipe count, so a scene loaded again
+	/// counts afresh.
 	/// </summary>
 	private static float alpha;
 	float r;           
@@ -30,7 +31,7 @@ public class Drop_WipingScript_f : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
     {
-	   
+	   i = 0;
 	}
 
     /// <summary>

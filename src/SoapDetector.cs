@@ -30,6 +30,9 @@ public class SoapDetector : MonoBehaviour
 
 	void Start ()
 	{
+		// A scene loaded again starts the picker stages and the tool count afresh.
+		i = 0;
+		count = 0;
 
 		if (itemAssistance != null) {
 
@@ -62,8 +65,8 @@ public class SoapDetector : MonoBehaviour
 				itemAssistance.GetComponent <SpriteRenderer> ().color = new Color (r, g, b, alpha);
 				faceItem.GetComponent<SpriteRenderer> ().color = new Color (r, g, b, 1.0F - alpha);
 			}
-			// Advances only after alpha passes 1: shows the next step and hides this one.
-			if (alpha > 1) {
+			// Advances once alpha reaches 1: shows the next step and hides this one.
+			if (alpha >= 1) {
 
 				if (IndicatorNext != null) {
 					IndicatorNext.SetActive (true);
@@ -76,7 +79,7 @@ public class SoapDetector : MonoBehaviour
 		}
 
 		if (col.gameObject.name == "Shower") {
-			if (alpha != 1) {
+			if (alpha >= 0) {
 				alpha -= alphaIncreaseBy;
 				itemAssistance.GetComponent <SpriteRenderer> ().color = new Color (r, g, b, alpha);
 			}
@@ -123,7 +126,7 @@ public class SoapDetector : MonoBehaviour
 				itemAssistance.GetComponent <SpriteRenderer> ().color = new Color (r, g, b, alpha);
 				faceItem.GetComponent<SpriteRenderer> ().color = new Color (r, g, b, 1.0F - alpha);
 			}
-			if (alpha > 1) {
+			if (alpha >= 1) {
 				
 				GameObject.Find ("mask-bowl").GetComponent<SpriteRenderer> ().enabled = false;
 
@@ -140,7 +143,7 @@ public class SoapDetector : MonoBehaviour
 		}
 
 		if (col.gameObject.name == "Mask_Wiping_Cloth") {
-			if (alpha != 1) {
+			if (alpha >= 0) {
 				sound.Play ();
 				alpha -= alphaIncreaseBy;
 				itemAssistance.GetComponent <SpriteRenderer> ().color = new Color (r, g, b, alpha);
@@ -148,8 +151,8 @@ public class SoapDetector : MonoBehaviour
 			if (alpha < 0) {
 				NextPacket.SetActive (true);
 				CurrentPacket.SetActive (false);
-				// Resets the shared alpha to 1, so the alpha != 1 guards skip fading until alpha
-				// is set again.
+				// Resets the shared alpha to 1, so the fade-in guards (alpha != 1) skip fading until
+				// alpha is set again.
 				alpha = 1;
 				GameObject.Find ("ToolSound").GetComponent<AudioSource> ().Play ();
 				sound.Stop ();

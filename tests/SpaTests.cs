@@ -121,21 +121,20 @@ public class FaceSpaStepTests : World
         next = Make("shower packet", active: false);
         current = Make("soap packet");
         SoapDetector soap = Detector(0);
-        soap.alphaIncreaseBy = 0.3f;
         Engine.Step(0.1f);
         for (int n = 0; n < 10 && !next.activeSelf; n++)
             Hit(soap.gameObject, "Soap", "OnCollisionEnter");
         Assert.True(next.activeSelf && !current.activeSelf);
-        Assert.Equal(1.2f, soap.itemAssistance.GetComponent<SpriteRenderer>().color.a, 3);
-        Assert.Equal(-0.2f, soap.faceItem.GetComponent<SpriteRenderer>().color.a, 3);
+        Assert.Equal(1, soap.itemAssistance.GetComponent<SpriteRenderer>().color.a, 3);
+        Assert.Equal(0, soap.faceItem.GetComponent<SpriteRenderer>().color.a, 3);
         Assert.True(GameObject.Find("ToolSound").GetComponent<AudioSource>().isPlaying);
 
         current = next;
         next = Make("towel packet", active: false);
-        SoapDetector shower = Detector(0.5f);
-        shower.alphaIncreaseBy = 0.3f;
+        SoapDetector shower = Detector(1);
         Engine.Step(0.1f);
-        Hit(shower.gameObject, "Shower", "OnCollisionEnter");
+        for (int n = 0; n < 5; n++)
+            Hit(shower.gameObject, "Shower", "OnCollisionEnter");
         Assert.False(next.activeSelf);
         Hit(shower.gameObject, "Shower", "OnCollisionEnter");
         Assert.True(next.activeSelf && !current.activeSelf);
@@ -203,11 +202,12 @@ public class FaceSpaStepTests : World
         face.drop5 = drops[4]; face.drop6 = drops[5]; face.drop7 = drops[6];
         face.NextPacket = Make("next", active: false);
         face.CurrentPacket = Make("current");
-        Hit(face.gameObject, "Drop_Wiping_Cloth", "OnCollisionEnter");
-        Hit(face.gameObject, "Drop_Wiping_Cloth", "OnCollisionEnter");
-        Run(1);
-        Assert.False(face.NextPacket.activeSelf);
-        Hit(face.gameObject, "Drop_Wiping_Cloth", "OnCollisionEnter");
+        for (int n = 0; n < 3; n++)
+        {
+            Run(1);
+            Assert.False(face.NextPacket.activeSelf);
+            Hit(face.gameObject, "Drop_Wiping_Cloth", "OnCollisionEnter");
+        }
         Run(0.5f);
         Assert.True(face.NextPacket.activeSelf && !face.CurrentPacket.activeSelf);
         Assert.False(drops[6].GetComponent<SpriteRenderer>().enabled || drops[6].GetComponent<Animator>().enabled);
