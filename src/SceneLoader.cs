@@ -41,14 +41,12 @@ public class SceneLoader{
 			ProjectManager.BackButton = false;
 		}
 
-		// Only scenes with build index above 2 set isFromGamePlayForScene.
+		// Only scenes with build index above 2 set isFromGamePlayForScene and isFromGamePlay.
 		if (Application.loadedLevel > 2) {
 			
 			ProjectManager.isFromGamePlayForScene = true;
 
 			ProjectManager.isFromGamePlay = true;
-
-			ProjectManager.isFromGamePlay = false;
 		}
 
 		SceneManager.LoadScene(sceneName);

@@ -142,7 +142,7 @@ public class SceneSelectionTests : World
             SceneLoader.LoadScene("Selection");
             Engine.Step(0.1f);
             Assert.Equal("None", PlayerPrefs.GetString(chain[i + 1]));
-            Assert.True(ProjectManager.isFromGamePlayForScene);
+            Assert.True(ProjectManager.isFromGamePlayForScene && ProjectManager.isFromGamePlay);
             ProjectManager.isFromGamePlayForScene = false;
         }
         SceneLoader.LoadScene("MedalScene");
