@@ -76,7 +76,7 @@ public class bottleDraging : MonoBehaviour
 				}
 			}
 
-			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && detected) {
+			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && (detected || isColide)) {
 				SendMessageOnUp ();
 				if (particle != null) {
 					particle.Stop ();

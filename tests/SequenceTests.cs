@@ -52,7 +52,7 @@ public class DragTests : World
         Assert.Equal("Poured", listener.heard[3]);
         Assert.False(bottle.detected);
         Mouse(false, 0, 2);
-        Assert.Equal(2.5f, bottle.transform.position.y, 3);
+        Assert.Equal(0, bottle.transform.position.y, 3);
 
         bottle.transform.position = new Vector3(2, 0, 0);
         bottle.dontMoveToInitialPos = true;
