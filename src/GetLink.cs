@@ -128,7 +128,7 @@ public class GetLink : MonoBehaviour {
 				if (item.Contains ("</dict>")) {
 					int index = item.IndexOf("</");
 					string d = item;
-					if(index > 0){
+					if(index >= 0){
 						d = d.Substring(0, index);
 						d = d.Trim();
 						valuesList.Add (d);
@@ -145,7 +145,7 @@ public class GetLink : MonoBehaviour {
 				if (item.Contains ("</dict>")) {
 					int index = item.IndexOf("</");
 					string d = item;
-					if(index > 0){
+					if(index >= 0){
 						d = d.Substring(0, index);
 						d = d.Trim();
 						valuesList.Add (d);

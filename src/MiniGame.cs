@@ -111,7 +111,7 @@ public class MiniGame : MonoBehaviour
 	
 	public void WatchVideoCaller()
 	{
-		if(GameObject.Find ("WatchVideoHandler").activeInHierarchy)
+		if(GameObject.Find ("WatchVideoHandler") != null)
 		{
 		PlayerPrefs.SetString("ObjectToFind", gameObject.name);
 		GameObject.Find ("WatchVideoHandler").GetComponent<WatchVieo>().SendMessage("ShowRewardedAd");

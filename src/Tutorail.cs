@@ -25,7 +25,7 @@ public class Tutorail : MonoBehaviour {
 
 	public void WatchVideoCaller()
 	{
-		if (GameObject.Find ("WatchVideoHandler").activeInHierarchy) {
+		if (GameObject.Find ("WatchVideoHandler") != null) {
 
 			PlayerPrefs.SetString ("ObjectToFind", this.gameObject.name);
 

@@ -14,7 +14,7 @@ public class VideoButtonClicked : MonoBehaviour {
 	}
 
 	void ShowDialgoueBox(){
-		if(GameObject.Find("WatchVideoHandler").activeInHierarchy){
+		if(GameObject.Find("WatchVideoHandler") != null){
 			// The dialog sits at x 20; closing moves the camera back to x 0.
 			Camera.main.transform.position = new Vector3(20f, 0, -20f);
 			// Activate VideoBox first, because the GameObject.Find calls below only find active

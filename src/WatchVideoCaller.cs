@@ -14,7 +14,7 @@ public class WatchVideoCaller : MonoBehaviour {
 
     public void WatchVideoCallerHelper()
     {
-        if (GameObject.Find("WatchVideoHandler").activeInHierarchy)
+        if (GameObject.Find("WatchVideoHandler") != null)
         {
             PlayerPrefs.SetString("ObjectToFind", gameObject.name);
             GameObject.Find("WatchVideoHandler").GetComponent<WatchVieo>().SendMessage("ShowRewardedAd");

@@ -52,7 +52,7 @@ public class WatchVideo_100 : MonoBehaviour
     }
     public void WatchVideoCaller()
     {
-        if (GameObject.Find("WatchVideoHandler").activeInHierarchy)
+        if (GameObject.Find("WatchVideoHandler") != null)
         {
             Debug.LogError("WatchVideoCaller");
             // The handler reads "ObjectToFind" to know which object to notify when the reward
