@@ -4,7 +4,7 @@ using UnityEngine;
 /// Moves the sequence on one stage: clears the earlier groups, then shows the next object,
 /// indicator and collider.
 /// </summary>
-public class NexTObjectToActivate : MonoBehaviour
+public class NextObjectToActivate : MonoBehaviour
 {
 
 

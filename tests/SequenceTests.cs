@@ -107,7 +107,7 @@ public class StepTests : World
     [Fact]
     public void NextStageComesAfterTheDelay()
     {
-        NexTObjectToActivate stage = Make<NexTObjectToActivate>("stage");
+        NextObjectToActivate stage = Make<NextObjectToActivate>("stage");
         stage.delayTime = 2;
         stage.IndicatorOff = Make("indicator");
         stage.CuttedNails = Make("cut nails", active: false);
@@ -144,7 +144,7 @@ public class StepTests : World
         nail.SendMessage("OnTriggerEnter2D", brush.GetComponent<Collider2D>());
         Assert.Equal(0.5f, nail.GetComponent<SpriteRenderer>().color.a, 3);
 
-        NexTObjectToActivate stage = Make<NexTObjectToActivate>("stage");
+        NextObjectToActivate stage = Make<NextObjectToActivate>("stage");
         stage.msg = "nails";
         stage.ActiveInHericay2 = hands;
         stage.NextObjectActivateCall();
