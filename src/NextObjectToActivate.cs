@@ -80,7 +80,7 @@ public class NextObjectToActivate : MonoBehaviour
                     print(ActiveInHericay2.transform.GetChild(i).transform.childCount);
                     for(int j=0;ActiveInHericay2.transform.GetChild(i).transform.childCount>j;j++)
                     {
-                        ActiveInHericay2.transform.GetChild(i).transform.transform.GetChild(j).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+                        ActiveInHericay2.transform.GetChild(i).transform.GetChild(j).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                     }
                 }
                 

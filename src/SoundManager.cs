@@ -35,15 +35,14 @@ public class SoundManager : MonoBehaviour
             }
         }
     }
-    public void Stop(SoundName soundbyte)
+    public void Stop(SoundName nameOfSound)
     {
-        SoundClass temp = soundList.Find(x => x.id == soundbyte);
+        SoundClass temp = soundList.Find(x => x.id == nameOfSound);
         if (temp != null)
         {
             if (temp.soundClip != null)
             {
-                SoundClass foundsound = soundList.Find(x => x.id == soundbyte);
-                foundsound.soundClip.Stop();
+                temp.soundClip.Stop();
             }
         }
     }
